@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Sides to the left, right, or both.
+/// </summary>
+public enum Direction
+{
+    Left,
+    Right,
+    Both,
+}
