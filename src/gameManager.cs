@@ -141,10 +141,10 @@ public class gameManager : MonoBehaviour {
                     randomNum = 15;
                     RacingChart(SelectTeam.share.numTeamGroup, SelectTeam.share.numTeam, 2); Chart.SetActive(true);
                     break;
-                // The player's flag goes into slot 6 of the chart. Back replaces Next so the
-                // player returns to the menu. randomNum keeps 15 from case 7.
+                // The player's flag goes into slot 14 of the chart, the champion's. Back replaces
+                // Next so the player returns to the menu. randomNum keeps 15 from case 7.
                 case 8:
-                    TeamGoupMatch[6].sprite = Resources.Load(SelectTeam.share.teamName[SelectTeam.share.numTeam], typeof(Sprite)) as Sprite;
+                    TeamGoupMatch[14].sprite = Resources.Load(SelectTeam.share.teamName[SelectTeam.share.numTeam], typeof(Sprite)) as Sprite;
                     Chart.SetActive(true);
                     winText.SetActive(true);
                     buttonBack.SetActive(true);
@@ -386,8 +386,8 @@ public class gameManager : MonoBehaviour {
                         TeamGoupMatch[5].sprite = Resources.Load(SelectTeam.share.teamName[number_21], typeof(Sprite)) as Sprite;
                         TeamGoupMatch[6].sprite = Resources.Load(SelectTeam.share.teamName[number_3], typeof(Sprite)) as Sprite;
                         TeamGoupMatch[7].sprite = Resources.Load(SelectTeam.share.teamName[number_31], typeof(Sprite)) as Sprite;
-                        Team_1.sprite = TeamGoupMatch[5].sprite;
-                        TeamName_1.text = SelectTeam.share.GetNameByFlag(SelectTeam.share.teamName[number_21]);
+                        Team_1.sprite = TeamGoupMatch[1].sprite;
+                        TeamName_1.text = SelectTeam.share.GetNameByFlag(SelectTeam.share.teamName[number_01]);
                         break;
                     case 2:
                         if (numTeam != number_2) TeamGoupMatch[4].sprite = Resources.Load(SelectTeam.share.teamName[number_2], typeof(Sprite)) as Sprite;
