@@ -413,10 +413,9 @@ public class SelectTeam : MonoBehaviour
     /// </summary>
     public void InitDict() {
         string chineseList = textList.text;
-        // Each line must read "id,name,flagName". A trailing newline yields an empty last line,
-        // and int.Parse would throw on it. A '\r' from Windows line endings stays on the end of
-        // flagName.
-        string[] lines_china = chineseList.Split('\n');
+        // Each line must read "id,name,flagName". Blank lines are skipped, and Windows line endings
+        // are split off with the line.
+        string[] lines_china = chineseList.Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
 
         foreach (var item in lines_china)
         {

@@ -68,6 +68,11 @@ public class JobTests : SceneTest
         Assert.Equal("Switzerland", Select.GetNameBySprite(Resources.Load("team_9", typeof(Sprite)).ToString()));
         Assert.Equal("Northern Ireland", Select.SetNameById(23));
         Assert.Equal("team_23", Select.SetFlagById(23));
+
+        Select.dictInfo.Clear();
+        Select.textList = new TextAsset("0,France,team_0\r\n\r\n1,Germany,team_1\r\n");
+        Select.InitDict();
+        Assert.Equal("Germany", Select.GetNameByFlag("team_1"));
     }
 
     [Fact]
