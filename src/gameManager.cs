@@ -216,6 +216,7 @@ public class gameManager : MonoBehaviour {
         _tips.enabled = true;
         // Update hides the text after 1.5 s, counted from this call.
         iTween.ScaleTo(_tips.gameObject, iTween.Hash("time", 0.7f, "x", 1, "y", 1));
+        Fadetimer = 0;
         isFade = true;
     }
     public void ShowRoundImage(int a)
