@@ -190,7 +190,7 @@ public class SelectTeam : MonoBehaviour
     {
         // Round image, music, shot speed and goalkeeper level are applied one second after the
         // click.
-        StartCoroutine(WaitScecondToPlay());
+        StartCoroutine(WaitSecondToPlay());
 
         choose[0].sprite = Resources.Load("choose", typeof(Sprite)) as Sprite;
         choose[0].gameObject.SetActive(true);
@@ -219,7 +219,7 @@ public class SelectTeam : MonoBehaviour
 
     public void OnclickTeamSelect_1()
     {
-        StartCoroutine(WaitScecondToPlay());
+        StartCoroutine(WaitSecondToPlay());
 
         choose[1].sprite = Resources.Load("choose", typeof(Sprite)) as Sprite;
         choose[1].gameObject.SetActive(true);
@@ -245,7 +245,7 @@ public class SelectTeam : MonoBehaviour
     public void OnclickTeamSelect_2()
     {
 
-        StartCoroutine(WaitScecondToPlay());
+        StartCoroutine(WaitSecondToPlay());
 
         choose[2].sprite = Resources.Load("choose", typeof(Sprite)) as Sprite;
         choose[2].gameObject.SetActive(true);
@@ -269,7 +269,7 @@ public class SelectTeam : MonoBehaviour
 
     public void OnclickTeamSelect_3()
     {
-        StartCoroutine(WaitScecondToPlay());
+        StartCoroutine(WaitSecondToPlay());
 
         choose[3].sprite = Resources.Load("choose", typeof(Sprite)) as Sprite;
         choose[3].gameObject.SetActive(true);
@@ -293,7 +293,7 @@ public class SelectTeam : MonoBehaviour
 
     public void OnclickTeamSelect_4()
     {
-        StartCoroutine(WaitScecondToPlay());
+        StartCoroutine(WaitSecondToPlay());
 
         choose[4].sprite = Resources.Load("choose", typeof(Sprite)) as Sprite;
         choose[4].gameObject.SetActive(true);
@@ -318,7 +318,7 @@ public class SelectTeam : MonoBehaviour
 
     public void OnclickTeamSelect_5()
     {
-        StartCoroutine(WaitScecondToPlay());
+        StartCoroutine(WaitSecondToPlay());
 
         choose[5].sprite = Resources.Load("choose", typeof(Sprite)) as Sprite;
         choose[5].gameObject.SetActive(true);
@@ -391,7 +391,7 @@ public class SelectTeam : MonoBehaviour
 
     }
 
-    IEnumerator WaitScecondToPlay()
+    IEnumerator WaitSecondToPlay()
     {
         yield return new WaitForSeconds(1.0f);
         // Runs one second after the click; the selection screen is still active at this point
