@@ -412,12 +412,11 @@ public class SelectTeam : MonoBehaviour
     /// 初始化字典
     /// </summary>
     public void InitDict() {
-        string chineseList = textList.text;
         // Each line must read "id,name,flagName". Blank lines are skipped, and Windows line endings
         // are split off with the line.
-        string[] lines_china = chineseList.Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] lines = textList.text.Split(new[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
 
-        foreach (var item in lines_china)
+        foreach (var item in lines)
         {
             string[] itemData = item.Split(',');
 
