@@ -436,9 +436,8 @@ public class SelectTeam : MonoBehaviour
     /// <param name="id">球队ID</param>
     /// <returns></returns>
     public string SetFlagById(int id) {
-        TeamInfo info = new TeamInfo();
-        // When the id is missing, TryGetValue sets info to null and the next line throws; the new
-        // TeamInfo above is always overwritten.
+        TeamInfo info;
+        // When the id is missing, TryGetValue sets info to null and the next line throws.
         dictInfo.TryGetValue(id, out info);
 
         return info.flagName;
@@ -450,7 +449,7 @@ public class SelectTeam : MonoBehaviour
     /// <param name="id"></param>
     /// <returns></returns>
     public string SetNameById(int id) {
-        TeamInfo info = new TeamInfo();
+        TeamInfo info;
         dictInfo.TryGetValue(id, out info);
 
         return info.name;
@@ -463,7 +462,7 @@ public class SelectTeam : MonoBehaviour
     /// <returns></returns>
     public string GetNameByFlag(string Flag) {
         
-        TeamInfo info = new TeamInfo();
+        TeamInfo info;
         int index = 0;
         for (int i = 0; i < teamName.Length; i++)
         {
@@ -488,7 +487,7 @@ public class SelectTeam : MonoBehaviour
 
         print(spriteName);
 
-        TeamInfo info = new TeamInfo();
+        TeamInfo info;
         int index = 0;
         for (int i = 0; i < teamName.Length; i++)
         {
